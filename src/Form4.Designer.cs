@@ -400,7 +400,7 @@ public class Form4 : Form
     {
         if (!RadioButton2.Checked)
             return;
-        My.MyProject.Computer.Network.DownloadFile("https://downloads.example/installer/RWOS2+Installer.iso", "C:\\RWOS2\\App Data\\ISO\\Build 2111\\RWOS2+Installer.iso");
+        My.MyProject.Computer.Network.DownloadFile(My.MySettings.Default.IsoUrl, "C:\\RWOS2\\App Data\\ISO\\Build 2111\\RWOS2+Installer.iso");
         Process.Start("C:\\RWOS2\\App Data\\ISO\\Build 2111\\");
         Interaction.MsgBox("Downloaded sucessfully", MsgBoxStyle.Information, "RW Setup > Installed ISO");
     }

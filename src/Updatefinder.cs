@@ -428,7 +428,7 @@ namespace RWOS2_Setup
             {
                 Timer1.Stop();
 
-                var req = (HttpWebRequest)WebRequest.Create("https://updates.example/raw/version.txt");
+                var req = (HttpWebRequest)WebRequest.Create(My.MySettings.Default.VersionUrl);
                 var resp = (HttpWebResponse)req.GetResponse();
                 var responseStream = new StreamReader(resp.GetResponseStream());
                 var data = responseStream.ReadToEnd();
@@ -456,15 +456,15 @@ namespace RWOS2_Setup
                 {
                     My.MyProject.Computer.FileSystem.DeleteFile(@"C:\RWOS2\App Data\RWOS2 Setup\RWOS2_Setup.exe");
                     My.MyProject.Computer.FileSystem.DeleteFile(@"C:\RWOS2\App Data\RWOS2 Setup\ExtendAero.dll");
-                    My.MyProject.Computer.Network.DownloadFile(@"https://cdn.example/RWOS2%20Setup/RWOS2%20Setup.exe", @"C:\RWOS2\App Data\RWOS2 Setup\RWOS2_Setup.exe");
-                    My.MyProject.Computer.Network.DownloadFile(@"https://files.example/ExtendAero.dll", @"C:\RWOS2\App Data\RWOS2 Setup\ExtendAero.dll");
+                    My.MyProject.Computer.Network.DownloadFile(My.MySettings.Default.SetupUrl, @"C:\RWOS2\App Data\RWOS2 Setup\RWOS2_Setup.exe");
+                    My.MyProject.Computer.Network.DownloadFile(My.MySettings.Default.ExtendAeroUrl, @"C:\RWOS2\App Data\RWOS2 Setup\ExtendAero.dll");
                     Process.Start(@"C:\RWOS2\App Data\RWOS2 Setup\RWOS2_Setup.exe");
                     Close();
                 }
                 else
                 {
-                    My.MyProject.Computer.Network.DownloadFile(@"https://cdn.example/RWOS2%20Setup/RWOS2%20Setup.exe", @"C:\RWOS2\App Data\RWOS2 Setup\RWOS2_Setup.exe");
-                    My.MyProject.Computer.Network.DownloadFile(@"https://files.example/ExtendAero.dll", @"C:\RWOS2\App Data\RWOS2 Setup\ExtendAero.dll");
+                    My.MyProject.Computer.Network.DownloadFile(My.MySettings.Default.SetupUrl, @"C:\RWOS2\App Data\RWOS2 Setup\RWOS2_Setup.exe");
+                    My.MyProject.Computer.Network.DownloadFile(My.MySettings.Default.ExtendAeroUrl, @"C:\RWOS2\App Data\RWOS2 Setup\ExtendAero.dll");
                     Process.Start(@"C:\RWOS2\App Data\RWOS2 Setup\RWOS2_Setup.exe");
                     Close();
                 }
