@@ -465,12 +465,11 @@ namespace RWOS2_Setup
         }
 
         /// <summary>
-        /// The close button only hides the form. The process keeps running unless something else
-        /// ends it.
+        /// The close button ends the setup.
         /// </summary>
         private void Button1_Click(object sender, EventArgs e)
         {
-            Hide();
+            Application.Exit();
         }
 
         /// <summary>

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
+using System.Net;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
@@ -400,14 +401,22 @@ public class Form4 : Form
     {
         if (!RadioButton2.Checked)
             return;
-        My.MyProject.Computer.Network.DownloadFile(My.MySettings.Default.IsoUrl, "C:\\RWOS2\\App Data\\ISO\\Build 2111\\RWOS2+Installer.iso");
+        try
+        {
+            My.MyProject.Computer.Network.DownloadFile(My.MySettings.Default.IsoUrl, "C:\\RWOS2\\App Data\\ISO\\Build 2111\\RWOS2+Installer.iso", "", "", false, 100000, true);
+        }
+        catch (WebException ex)
+        {
+            Interaction.MsgBox(ex.Message, MsgBoxStyle.Critical, "RW Setup > Download failed");
+            return;
+        }
         Process.Start("C:\\RWOS2\\App Data\\ISO\\Build 2111\\");
         Interaction.MsgBox("Downloaded sucessfully", MsgBoxStyle.Information, "RW Setup > Installed ISO");
     }
 
     private void RadioButton1_CheckedChanged(object sender, EventArgs e)
     {
-        Button4.Visible = true;
+        Button4.Visible = RadioButton1.Checked;
     }
 
     private void Button4_Click(object sender, EventArgs e)
@@ -418,7 +427,7 @@ public class Form4 : Form
 
     private void Button1_Click(object sender, EventArgs e)
     {
-        Hide();
+        Application.Exit();
     }
 
     private void Button2_Click(object sender, EventArgs e)

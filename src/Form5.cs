@@ -176,7 +176,7 @@ namespace RWOS2_Setup
 
         private void Button1_Click(object sender, EventArgs e)
         {
-            Hide();
+            Application.Exit();
         }
 
         private void Button2_Click(object sender, EventArgs e)

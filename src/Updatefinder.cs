@@ -429,12 +429,21 @@ namespace RWOS2_Setup
                 Timer1.Stop();
 
                 var req = (HttpWebRequest)WebRequest.Create(My.MySettings.Default.VersionUrl);
-                var resp = (HttpWebResponse)req.GetResponse();
-                var responseStream = new StreamReader(resp.GetResponseStream());
-                var data = responseStream.ReadToEnd();
+                string data;
+                try
+                {
+                    using (var resp = (HttpWebResponse)req.GetResponse())
+                    using (var responseStream = new StreamReader(resp.GetResponseStream()))
+                        data = responseStream.ReadToEnd();
+                }
+                catch (WebException ex)
+                {
+                    Label4.Text = ex.Message;
+                    return;
+                }
                 string ver = Application.ProductVersion;
 
-                if (data.Contains(ver))
+                if (data.Trim() == ver)
                 {
                     My.MyProject.Forms.Form3.Show();
                     Hide();
@@ -455,7 +464,8 @@ namespace RWOS2_Setup
                 if (My.MyProject.Computer.FileSystem.FileExists(@"C:\RWOS2\App Data\RWOS2 Setup\RWOS2_Setup.exe"))
                 {
                     My.MyProject.Computer.FileSystem.DeleteFile(@"C:\RWOS2\App Data\RWOS2 Setup\RWOS2_Setup.exe");
-                    My.MyProject.Computer.FileSystem.DeleteFile(@"C:\RWOS2\App Data\RWOS2 Setup\ExtendAero.dll");
+                    if (My.MyProject.Computer.FileSystem.FileExists(@"C:\RWOS2\App Data\RWOS2 Setup\ExtendAero.dll"))
+                        My.MyProject.Computer.FileSystem.DeleteFile(@"C:\RWOS2\App Data\RWOS2 Setup\ExtendAero.dll");
                     My.MyProject.Computer.Network.DownloadFile(My.MySettings.Default.SetupUrl, @"C:\RWOS2\App Data\RWOS2 Setup\RWOS2_Setup.exe");
                     My.MyProject.Computer.Network.DownloadFile(My.MySettings.Default.ExtendAeroUrl, @"C:\RWOS2\App Data\RWOS2 Setup\ExtendAero.dll");
                     Process.Start(@"C:\RWOS2\App Data\RWOS2 Setup\RWOS2_Setup.exe");
@@ -474,7 +484,7 @@ namespace RWOS2_Setup
         private void Button1_Click(object sender, EventArgs e)
         {
             Timer1.Stop();
-            Hide();
+            Application.Exit();
         }
 
         private void Button2_Click(object sender, EventArgs e)

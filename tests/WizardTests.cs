@@ -48,10 +48,20 @@ namespace RWOS2_Setup.Tests
             Pump(() => MyProject.Forms.Form3.Visible);
             Assert.True(MyProject.Forms.Form3.Visible);
             Assert.False(updatefinder.Visible);
+
+            // A server error is shown on the page, which stays.
+            updatefinder.Dispose();
+            MyProject.Forms.Form3.Hide();
+            MySettings.Default["VersionUrl"] += ".missing";
+            updatefinder = MyProject.Forms.Updatefinder;
+            updatefinder.Show();
+            Pump(() => updatefinder.Label4.Text.Contains("404"));
+            Assert.Contains("404", updatefinder.Label4.Text);
+            Assert.False(MyProject.Forms.Form3.Visible);
         }
 
         [Fact]
-        public void AnotherVersionOnTheServerStartsTheUpdateUntilXStopsIt()
+        public void AnotherVersionOnTheServerStartsTheUpdateUntilXEndsIt()
         {
             Serve("0.0.0.1");
             var updatefinder = MyProject.Forms.Updatefinder;
@@ -65,7 +75,7 @@ namespace RWOS2_Setup.Tests
             Assert.Equal(FormWindowState.Minimized, updatefinder.WindowState);
             updatefinder.Button1.PerformClick();
             Assert.False(updatefinder.Timer1.Enabled);
-            Assert.False(updatefinder.Visible);
+            Assert.True(updatefinder.IsDisposed);
         }
 
         [Fact]
@@ -130,10 +140,31 @@ namespace RWOS2_Setup.Tests
             // Mono can't open the folder afterwards: Process.Start of a path ending in \ throws.
             Record.Exception(() => form4.RadioButton2.Checked = true);
             Assert.Equal("ISO", File.ReadAllText("C:/RWOS2/App Data/ISO/Build 2111/RWOS2+Installer.iso"));
+
+            // A failed download is told, and the setup goes on.
+            File.Delete(Path.Combine(www, "installer", "RWOS2+Installer.iso"));
+            string caption = null;
+            var closer = new System.Windows.Forms.Timer { Interval = 200, Enabled = true };
+            closer.Tick += (sender, e) =>
+            {
+                foreach (Form box in Application.OpenForms)
+                {
+                    if (box.Modal)
+                    {
+                        caption = box.Text;
+                        box.Close();
+                        return;
+                    }
+                }
+            };
+            form4.RadioButton1.Checked = true;
+            form4.RadioButton2.Checked = true;
+            closer.Dispose();
+            Assert.Equal("RW Setup > Download failed", caption);
         }
 
         [Fact]
-        public void EachPageMinimizesAndHidesFromItsTitleBar()
+        public void EachPageMinimizesAndEndsTheSetupFromItsTitleBar()
         {
             var pages = new (Form Page, Button Minimize, Button Close)[]
             {
@@ -148,7 +179,7 @@ namespace RWOS2_Setup.Tests
                 Pump(() => page.WindowState == FormWindowState.Minimized);
                 Assert.Equal(FormWindowState.Minimized, page.WindowState);
                 close.PerformClick();
-                Assert.False(page.Visible);
+                Assert.True(page.IsDisposed);
             }
         }
 
