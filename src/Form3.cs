@@ -271,16 +271,15 @@ namespace RWOS2_Setup
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler eventHandler = Button2_Click;
                 if (_Button2 is object)
                 {
-                    _Button2.Click -= eventHandler;
+                    _Button2.Click -= Button2_Click;
                 }
 
                 _Button2 = value;
                 if (_Button2 is object)
                 {
-                    _Button2.Click += eventHandler;
+                    _Button2.Click += Button2_Click;
                 }
             }
         }
@@ -296,16 +295,15 @@ namespace RWOS2_Setup
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler eventHandler = Button1_Click;
                 if (_Button1 is object)
                 {
-                    _Button1.Click -= eventHandler;
+                    _Button1.Click -= Button1_Click;
                 }
 
                 _Button1 = value;
                 if (_Button1 is object)
                 {
-                    _Button1.Click += eventHandler;
+                    _Button1.Click += Button1_Click;
                 }
             }
         }
@@ -321,16 +319,15 @@ namespace RWOS2_Setup
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler eventHandler = Button3_Click;
                 if (_Button3 is object)
                 {
-                    _Button3.Click -= eventHandler;
+                    _Button3.Click -= Button3_Click;
                 }
 
                 _Button3 = value;
                 if (_Button3 is object)
                 {
-                    _Button3.Click += eventHandler;
+                    _Button3.Click += Button3_Click;
                 }
             }
         }
@@ -346,16 +343,15 @@ namespace RWOS2_Setup
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler eventHandler = Button4_Click;
                 if (_Button4 is object)
                 {
-                    _Button4.Click -= eventHandler;
+                    _Button4.Click -= Button4_Click;
                 }
 
                 _Button4 = value;
                 if (_Button4 is object)
                 {
-                    _Button4.Click += eventHandler;
+                    _Button4.Click += Button4_Click;
                 }
             }
         }
@@ -375,16 +371,15 @@ namespace RWOS2_Setup
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler eventHandler = Button5_Click;
                 if (_Button5 is object)
                 {
-                    _Button5.Click -= eventHandler;
+                    _Button5.Click -= Button5_Click;
                 }
 
                 _Button5 = value;
                 if (_Button5 is object)
                 {
-                    _Button5.Click += eventHandler;
+                    _Button5.Click += Button5_Click;
                 }
             }
         }

@@ -276,16 +276,15 @@ public class Form4 : Form
         [MethodImpl(MethodImplOptions.Synchronized)]
         set
         {
-            var value2 = new EventHandler(Button2_Click);
             if (_Button2 != null)
             {
-                _Button2.Click -= value2;
+                _Button2.Click -= Button2_Click;
             }
 
             _Button2 = value;
             if (_Button2 != null)
             {
-                _Button2.Click += value2;
+                _Button2.Click += Button2_Click;
             }
         }
     }
@@ -300,16 +299,15 @@ public class Form4 : Form
         [MethodImpl(MethodImplOptions.Synchronized)]
         set
         {
-            var value2 = new EventHandler(Button1_Click);
             if (_Button1 != null)
             {
-                _Button1.Click -= value2;
+                _Button1.Click -= Button1_Click;
             }
 
             _Button1 = value;
             if (_Button1 != null)
             {
-                _Button1.Click += value2;
+                _Button1.Click += Button1_Click;
             }
         }
     }
@@ -324,16 +322,15 @@ public class Form4 : Form
         [MethodImpl(MethodImplOptions.Synchronized)]
         set
         {
-            var value2 = new EventHandler(Button4_Click);
             if (_Button4 != null)
             {
-                _Button4.Click -= value2;
+                _Button4.Click -= Button4_Click;
             }
 
             _Button4 = value;
             if (_Button4 != null)
             {
-                _Button4.Click += value2;
+                _Button4.Click += Button4_Click;
             }
         }
     }
@@ -348,16 +345,15 @@ public class Form4 : Form
         [MethodImpl(MethodImplOptions.Synchronized)]
         set
         {
-            var value2 = new EventHandler(RadioButton1_CheckedChanged);
             if (_RadioButton1 != null)
             {
-                _RadioButton1.CheckedChanged -= value2;
+                _RadioButton1.CheckedChanged -= RadioButton1_CheckedChanged;
             }
 
             _RadioButton1 = value;
             if (_RadioButton1 != null)
             {
-                _RadioButton1.CheckedChanged += value2;
+                _RadioButton1.CheckedChanged += RadioButton1_CheckedChanged;
             }
         }
     }
@@ -372,16 +368,15 @@ public class Form4 : Form
         [MethodImpl(MethodImplOptions.Synchronized)]
         set
         {
-            var value2 = new EventHandler(RadioButton2_CheckedChanged);
             if (_RadioButton2 != null)
             {
-                _RadioButton2.CheckedChanged -= value2;
+                _RadioButton2.CheckedChanged -= RadioButton2_CheckedChanged;
             }
 
             _RadioButton2 = value;
             if (_RadioButton2 != null)
             {
-                _RadioButton2.CheckedChanged += value2;
+                _RadioButton2.CheckedChanged += RadioButton2_CheckedChanged;
             }
         }
     }

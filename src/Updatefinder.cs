@@ -13,7 +13,7 @@ namespace RWOS2_Setup
     {
         public Updatefinder()
         {
-            Load += new global::System.EventHandler(Updatefinder_Load);
+            Load += Updatefinder_Load;
             InitializeComponent();
         }
 
@@ -261,10 +261,9 @@ namespace RWOS2_Setup
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             set
             {
-                var withEventsField__Button2 = _Button2;
-                if (withEventsField__Button2 is object)
+                if (_Button2 is object)
                 {
-                    withEventsField__Button2.Click -= Button2_Click;
+                    _Button2.Click -= Button2_Click;
                 }
 
                 _Button2 = value;
@@ -288,10 +287,9 @@ namespace RWOS2_Setup
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             set
             {
-                var withEventsField__Button1 = _Button1;
-                if (withEventsField__Button1 is object)
+                if (_Button1 is object)
                 {
-                    withEventsField__Button1.Click -= Button1_Click;
+                    _Button1.Click -= Button1_Click;
                 }
 
                 _Button1 = value;
@@ -383,10 +381,9 @@ namespace RWOS2_Setup
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             set
             {
-                var withEventsField__Timer1 = _Timer1;
-                if (withEventsField__Timer1 is object)
+                if (_Timer1 is object)
                 {
-                    withEventsField__Timer1.Tick -= Timer1_Tick;
+                    _Timer1.Tick -= Timer1_Tick;
                 }
 
                 _Timer1 = value;
