@@ -430,8 +430,8 @@ namespace RWOS2_Setup
                 try
                 {
                     using (var resp = (HttpWebResponse)req.GetResponse())
-                    using (var responseStream = new StreamReader(resp.GetResponseStream()))
-                        data = responseStream.ReadToEnd();
+                    using (var reader = new StreamReader(resp.GetResponseStream()))
+                        data = reader.ReadToEnd();
                 }
                 catch (WebException ex)
                 {
